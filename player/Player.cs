@@ -67,7 +67,7 @@ public static class Player {
 		return output;
 	}
 
-	// Every active Text and Button of the scene, in hierarchy order.
+	// Every active Text, Button and image with art of the scene, in hierarchy order.
 	static string Show() {
 		StringBuilder screen = new StringBuilder("== " + Engine.scene + "\n");
 		foreach (GameObject obj in Engine.Active()) {
@@ -75,12 +75,12 @@ public static class Player {
 			Button button = obj.GetComponent<Button>();
 			Image image = obj.GetComponent<Image>();
 			Sprite sprite = image?.overrideSprite ?? image?.sprite;
+			string art = sprite != null ? " (" + sprite.name + ")" : "";
 			if (button != null) {
-				screen.Append("[" + obj.name + "]" + (text != null ? " " + text.text : "") + (sprite != null ? " (" + sprite.name + ")" : ""));
-				screen.AppendLine(button.interactable ? "" : " (not interactable)");
+				screen.AppendLine("[" + obj.name + "]" + (text != null ? " " + text.text : "") + art + (button.interactable ? "" : " (not interactable)"));
 			}
-			else if (text != null) {
-				screen.AppendLine(obj.name + ": " + text.text);
+			else if (text != null || sprite != null) {
+				screen.AppendLine(obj.name + ":" + (text != null ? " " + text.text : "") + art);
 			}
 		}
 		return screen.ToString();

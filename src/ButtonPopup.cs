@@ -30,9 +30,8 @@ public class ButtonPopup : MonoBehaviour {
 
 		if (type == POPUP_TYPE.HINT_SHOW_CLUE_1 || type == POPUP_TYPE.HINT_SHOW_CLUE_2) {
 			int clue = type == POPUP_TYPE.HINT_SHOW_CLUE_1 ? 1 : 2;
-			GameData.instance.SetHint(GameData.instance.GetHint() - cost);
+			Pay();
 			GameData.instance.SetLogoHintStatus(GameData.instance.GetCurrentLogoID(), clue, Language.statusOpen);
-			GameObject.FindGameObjectWithTag("Top Bar Icon").GetComponent<TopBarIcon>().UpdateHintNumber(GameData.instance.GetHint());
 			logo.ShowInfoPopupWithDelay(clue == 1 ? LevelLoader.instance.hintClue1 : LevelLoader.instance.hintClue2);
 		}
 		else if (type == POPUP_TYPE.HINT_BOMB) {
@@ -42,9 +41,14 @@ public class ButtonPopup : MonoBehaviour {
 			logo.ShowMessageButtonWithDelay();
 		}
 		else if (type == POPUP_TYPE.HINT_SKIP_RIDDLE) {
-			GameData.instance.SetHint(GameData.instance.GetHint() - cost);
+			Pay();
 			logo.SkipRiddle();
 		}
+	}
+
+	void Pay() {
+		GameData.instance.SetHint(GameData.instance.GetHint() - cost);
+		GameObject.FindGameObjectWithTag("Top Bar Icon").GetComponent<TopBarIcon>().UpdateHintNumber(GameData.instance.GetHint());
 	}
 
 	public void NoButtonClick() {

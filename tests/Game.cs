@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -14,6 +15,20 @@ static class Game {
 
 	public static string Run(params string[] commands) {
 		return string.Concat(commands.Select(Player.Run));
+	}
+
+	// What the game printed while the commands ran
+	public static string Output(params string[] commands) {
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try {
+			Run(commands);
+		}
+		finally {
+			Console.SetOut(console);
+		}
+		return output.ToString();
 	}
 
 	public static string Show() {

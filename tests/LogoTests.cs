@@ -78,6 +78,8 @@ public class LogoTests {
 		Game.Spell("apple");
 		Game.Run("click Continue");
 		Game.Spell("nike");
+		Assert.Equal(13, GameData.instance.GetHint());
+		Assert.Contains("BonusHintText: Bonus hints: 3", Game.Show());
 		Game.Run("click Continue");
 		Game.Spell("cocacola");
 
@@ -101,10 +103,11 @@ public class LogoTests {
 		string first = Game.Show();
 		Assert.DoesNotContain("[Prev]", first);
 		Assert.Contains("[Next] (Logos/nike)", first);
-		string second = Game.Run("click Next", "show");
+		Assert.Contains("[ads] show interstitial", Game.Output("click Next"));
+		string second = Game.Show();
 		Assert.Contains("LevelInfo: Level 1 - 2", second);
 		Assert.Contains("[Prev] (Logos/apple)\n[Next] (Logos/coca-cola)", second);
-		Game.Run("click Next");
+		Assert.Contains("[ads] load interstitial", Game.Output("click Next"));
 		Game.Spell("cocacola");
 		Game.Run("click Back", "click Logo 3");
 		string last = Game.Show();
