@@ -152,7 +152,7 @@ namespace UnityEngine {
 		public static void RegisterPrefab(string path, Func<GameObject> build) { prefabs[path] = build; }
 
 		// Every object in hierarchy order: roots in the order they were made, each followed by its children.
-		public static IEnumerable<GameObject> All() {
+		static IEnumerable<GameObject> All() {
 			foreach (GameObject root in objects.Where(o => o.transform.parent == null).ToList())
 				foreach (GameObject o in Walk(root)) yield return o;
 		}
@@ -255,10 +255,6 @@ namespace UnityEngine {
 		public static void SetString(string key, string value) { values[key] = value; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void DeleteKey(string key) { values.Remove(key); }
-	}
-
-	public static class Time {
-		public static float time { get { return Engine.milliseconds / 1000f; } }
 	}
 
 	public enum KeyCode { Escape }

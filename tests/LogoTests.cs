@@ -86,6 +86,10 @@ public class LogoTests {
 		string screen = Game.Show();
 		Assert.Contains("[NextLevel]", screen);
 		Assert.DoesNotContain("[Continue]", screen);
+		Assert.Contains("Description: Do you like the game? Please rate us!", screen);
+		Game.Run("click Rate");
+		Assert.Equal(1, PlayerPrefs.GetInt(Language.stringIsRatedApp));
+		Assert.DoesNotContain("Description:", Game.Show());
 		Game.Run("click NextLevel");
 		Assert.Equal("Level", Engine.scene);
 		Assert.Contains("Title: Level 2", Game.Show());
@@ -115,22 +119,5 @@ public class LogoTests {
 		Assert.DoesNotContain("[Next]", last);
 		Game.Run("click Close");
 		Assert.Equal("Level", Engine.scene);
-	}
-
-	[Fact]
-	public void RateUsOpensAfterEnoughRightAnswersUntilRated() {
-		Game.Start();
-		Game.OpenLogo(1);
-		Game.Spell("apple");
-		Game.Run("click Continue");
-		Game.Spell("nike");
-		Game.Run("click Continue");
-		Game.Spell("cocacola");
-		Game.Run("wait 1");
-		Assert.Contains("Description: Do you like the game? Please rate us!", Game.Show());
-
-		Game.Run("click Rate");
-		Assert.Equal(1, PlayerPrefs.GetInt(Language.stringIsRatedApp));
-		Assert.DoesNotContain("Description:", Game.Show());
 	}
 }
