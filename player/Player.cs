@@ -74,7 +74,7 @@ public static class Player {
 			Text text = obj.GetComponent<Text>();
 			Button button = obj.GetComponent<Button>();
 			Image image = obj.GetComponent<Image>();
-			Sprite sprite = image?.overrideSprite ?? image?.sprite;
+			UnityEngine.Object sprite = (UnityEngine.Object)(image?.overrideSprite ?? image?.sprite) ?? obj.GetComponent<RawImage>()?.texture;
 			string art = sprite != null ? " (" + sprite.name + ")" : "";
 			if (button != null) {
 				screen.AppendLine("[" + obj.name + "]" + (text != null ? " " + text.text : "") + art + (button.interactable ? "" : " (not interactable)"));

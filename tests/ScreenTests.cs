@@ -54,7 +54,7 @@ public class ScreenTests {
 	[Fact]
 	public void LevelGridUnlocksTheNextLogoOnceOneIsAnswered() {
 		string grid = Game.Start("click Play", "click Play 1", "show");
-		Assert.Contains("[Logo] (Logos/apple)\n[Logo] (Logos/nike) (not interactable)\nLockIcon: locked\n[Locked]", grid);
+		Assert.Contains("[Logo] (Logos/apple)\nStar: (Textures/LogoStar1)\n[Logo] (Logos/nike) (not interactable)\nStar: (Textures/LogoStar1)\nLockIcon: locked\n[Locked]", grid);
 		Game.Run("click Logo 2");
 		Assert.Equal("Level", Engine.scene);
 
@@ -64,7 +64,7 @@ public class ScreenTests {
 		Game.Run("click OK", "click Logo 1");
 		Game.Spell("apple");
 		grid = Game.Run("click Back", "show");
-		Assert.Contains("[Logo] (Logos/apple)\nCheck: answered\n[Logo] (Logos/nike)\n[Logo] (Logos/coca-cola) (not interactable)", grid);
+		Assert.Contains("[Logo] (Logos/apple)\nStar: (Textures/LogoStarComplete1)\nCheck: answered\n[Logo] (Logos/nike)\nStar: (Textures/LogoStar1)\n[Logo] (Logos/coca-cola) (not interactable)", grid);
 		Game.Run("click Logo 2");
 		Assert.Equal("Logo", Engine.scene);
 		Assert.Contains("LevelInfo: Level 1 - 2", Game.Show());
