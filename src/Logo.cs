@@ -74,12 +74,12 @@ public class Logo : MonoBehaviour {
 		SoundManager.instance.ButtonClickAudio();
 
 		if(clue == 1) {
-			if(!CheckHint(Configure.instance.hintShowClue1Cost)) {
+			if(GameData.instance.GetLogoHintStatus(GameData.instance.GetCurrentLogoID(), 1) == Language.statusClosed && !CheckHint(Configure.instance.hintShowClue1Cost)) {
 				return;
 			}
 		}
 		else if(clue == 2) {
-			if(!CheckHint(Configure.instance.hintShowClue2Cost)) {
+			if(GameData.instance.GetLogoHintStatus(GameData.instance.GetCurrentLogoID(), 2) == Language.statusClosed && !CheckHint(Configure.instance.hintShowClue2Cost)) {
 				return;
 			}
 		}

@@ -20,6 +20,10 @@ public class HintTests {
 		Game.Run("click Close", "click Clue1");
 		Assert.Contains("Info: A fruit", Game.Show());
 		Assert.Equal(9, GameData.instance.GetHint());
+		GameData.instance.SetHint(0);
+		Game.Run("click Close", "click Clue1");
+		Assert.Contains("Info: A fruit", Game.Show());
+		GameData.instance.SetHint(9);
 
 		Game.Run("click Close", "click Bomb", "click Yes");
 		Assert.Equal("AELPP", string.Concat(Suggestions(Game.Show()).OrderBy(c => c)));
