@@ -52,7 +52,7 @@ public class LevelBlock : MonoBehaviour {
 				startBtn.sprite = doneSprite;
 			}
 
-			float percent = Mathf.Round((float)openLogoNumber / (float)totalLogoNumber * 100f)/100f;
+			float percent = Mathf.Round((float)openLogoNumber / totalLogoNumber * 100f)/100f;
 			slider.value = percent;
 			sliderPercent.text = (percent*100).ToString() + "%";
 			pointsText.text = Language.instance.TextPoints;

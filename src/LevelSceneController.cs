@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class LevelSceneController : MonoBehaviour {
-    public UnityEngine.UI.Text levelText;
+    public Text levelText;
     public GameObject bgBannerBlack;
 
 	bool buttonClicked;

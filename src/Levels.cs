@@ -27,7 +27,7 @@ public class Levels : MonoBehaviour {
 		foreach (Transform child in transform) {
 			LevelBlock levelBlock = child.GetComponent<LevelBlock> ();
 			if (levelBlock.level > 1) {
-				LevelBlock prevLevelBlock = child.parent.transform.GetChild (levelBlock.level - 1).GetComponent<LevelBlock> ();
+				LevelBlock prevLevelBlock = child.parent.GetChild (levelBlock.level - 1).GetComponent<LevelBlock> ();
 				float prevLevelBlockLocY = prevLevelBlock.GetComponent<RectTransform> ().localPosition.y;
 				float prevLevelBlockHeight = prevLevelBlock.blockHeight;
 

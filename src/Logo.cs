@@ -214,7 +214,7 @@ public class Logo : MonoBehaviour {
 				Color color = openLogoLetterObjects[j].GetComponent<Image>().color;
 				color.a = 0f;
 				openLogoLetterObjects[j].GetComponent<Image>().color = color;
-				label.gameObject.SetActive(false);
+				label.SetActive(false);
 			}
 			else if(GameData.instance.SpecialCharacter(letterString, false)){
 				openLogoLetterObjects[j].GetComponent<Image>().overrideSprite = Resources.Load<Sprite>("Letters/" + letterString);
@@ -365,7 +365,7 @@ public class Logo : MonoBehaviour {
 				Color color = logoLetterObjects[j].GetComponent<Image>().color;
 				color.a = 0f;
 				logoLetterObjects[j].GetComponent<Image>().color = color;
-				label.gameObject.SetActive(false);
+				label.SetActive(false);
 			}
 			else if(GameData.instance.SpecialCharacter(letterString, false)){
 				logoLetterObjects[j].GetComponent<Image>().overrideSprite = Resources.Load<Sprite>("Letters/" + letterString);
@@ -611,7 +611,7 @@ public class Logo : MonoBehaviour {
 	public void CloseMessageButton(bool forced = false) {
 		if(GameObject.FindGameObjectWithTag("Message Button") != null) {
 			if(forced)
-				Destroy(GameObject.FindGameObjectWithTag("Message Button").gameObject);
+				Destroy(GameObject.FindGameObjectWithTag("Message Button"));
 			else
 				GameObject.FindGameObjectWithTag("Message Button").GetComponent<MessageButton>().Close();
 		}
@@ -820,7 +820,7 @@ public class Logo : MonoBehaviour {
 		foreach (GameObject obj in logoLetterObjects) {
 			if(obj.GetComponent<LogoLetter>().hintShowLetterEnable) {
 				obj.GetComponent<LogoLetter>().hintShowLetterEnable = false;
-				obj.gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = string.Empty;
+				obj.transform.GetChild(0).gameObject.GetComponent<Text>().text = string.Empty;
 			}
 		}
 	}
@@ -991,7 +991,7 @@ public class Logo : MonoBehaviour {
 				Color color = logoLetterObjects[j].GetComponent<Image>().color;
 				color.a = 0f;
 				logoLetterObjects[j].GetComponent<Image>().color = color;
-				label.gameObject.SetActive(false);
+				label.SetActive(false);
 			}
 			else if(GameData.instance.SpecialCharacter(letterString, false)){
 				logoLetterObjects[j].GetComponent<Image>().overrideSprite = Resources.Load<Sprite>("Letters/" + letterString);
@@ -1060,7 +1060,7 @@ public class Logo : MonoBehaviour {
 				Color color = openLogoLetterObjects[j].GetComponent<Image>().color;
 				color.a = 0f;
 				openLogoLetterObjects[j].GetComponent<Image>().color = color;
-				label.gameObject.SetActive(false);
+				label.SetActive(false);
 			}
 			else if(GameData.instance.SpecialCharacter(letterString, false)){
 				openLogoLetterObjects[j].GetComponent<Image>().overrideSprite = Resources.Load<Sprite>("Letters/" + letterString);

@@ -7,7 +7,7 @@ public class Logos : MonoBehaviour {
 		LevelLoader.instance.logo = 0;
 
 		// background
-		Transform scrollTransform = this.transform.GetChild (0).transform;
+		Transform scrollTransform = this.transform.GetChild (0);
 
 		// destroy all content
 		foreach (Transform item in scrollTransform) {
@@ -26,7 +26,7 @@ public class Logos : MonoBehaviour {
 		float cellHeight = gridLayoutGroup.cellSize.y;
 		float spaceing = gridLayoutGroup.spacing.y;
 		int column = gridLayoutGroup.constraintCount;
-		int row = Mathf.CeilToInt ((float)count / (float)column);
+		int row = Mathf.CeilToInt ((float)count / column);
 
 		float topY = scrollTransform.GetComponent<RectTransform> ().localPosition.y;
 		float bannerHeight = Configure.instance.enableGoogleBanner ? 120 : 0;

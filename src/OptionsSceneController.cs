@@ -156,7 +156,7 @@ public class OptionsSceneController : MonoBehaviour
 		SoundManager.instance.ButtonClickAudio ();
         if (GameObject.FindGameObjectWithTag("ResetGame") == null)
         {
-            GameObject myCanvas = GameObject.Find("Canvas").gameObject;
+            GameObject myCanvas = GameObject.Find("Canvas");
             GameObject resetGameObject = Instantiate(Resources.Load(ResourceObject.resetGame)) as GameObject;
             resetGameObject.transform.SetParent(myCanvas.transform, false);
             resetGameObject.GetComponent<ResetGameDialog>().Open();
