@@ -21,7 +21,7 @@ public static class Scenes {
 		Engine.RegisterPrefab(ResourceObject.popUpShowHintLetterObject, () => ButtonPopup("Show Hint PopUp"));
 		Engine.RegisterPrefab(ResourceObject.popUpPassLogoObject, () => ButtonPopup("Pass Logo PopUp"));
 		Engine.RegisterPrefab(ResourceObject.checkHintPopup, () => CheckHintPopup("Check Hint Popup"));
-		Engine.RegisterPrefab(ResourceObject.watchAdsPopop, () => CheckHintPopup("Watch Ads Popup"));
+		Engine.RegisterPrefab(ResourceObject.watchAdsPopup, () => CheckHintPopup("Watch Ads Popup"));
 		Engine.RegisterPrefab(ResourceObject.infoPopupObject, InfoPopup);
 		Engine.RegisterPrefab(ResourceObject.messageBoxObject, () => MessageBox(string.Empty));
 		Engine.RegisterPrefab(ResourceObject.wrongAnswerMessageObject, () => MessageBox(Language.instance.TextWrongAnswer));

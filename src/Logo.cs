@@ -160,7 +160,7 @@ public class Logo : MonoBehaviour {
 
 		if (GameObject.FindGameObjectWithTag("Watch Ads Popup") == null) {
 			GameObject canvas = transform.parent.gameObject;
-			GameObject panel = Instantiate(Resources.Load(ResourceObject.watchAdsPopop)) as GameObject;
+			GameObject panel = Instantiate(Resources.Load(ResourceObject.watchAdsPopup)) as GameObject;
 			panel.transform.SetParent(canvas.transform, false);
 			panel.GetComponent<CheckHintPopup>().Open(Language.instance.TextCheckHintTitle);
 		}

@@ -24,13 +24,13 @@ public class Logos : MonoBehaviour {
 
 		GridLayoutGroup gridLayoutGroup = scrollTransform.GetComponent<GridLayoutGroup>();
 		float cellHeight = gridLayoutGroup.cellSize.y;
-		float spaceing = gridLayoutGroup.spacing.y;
+		float spacing = gridLayoutGroup.spacing.y;
 		int column = gridLayoutGroup.constraintCount;
 		int row = Mathf.CeilToInt ((float)count / column);
 
 		float topY = scrollTransform.GetComponent<RectTransform> ().localPosition.y;
 		float bannerHeight = Configure.instance.enableGoogleBanner ? 120 : 0;
-		float height = (cellHeight + spaceing) * row - topY + bannerHeight ;
+		float height = (cellHeight + spacing) * row - topY + bannerHeight ;
 
 		Vector2 cellSize = new Vector2(this.transform.GetComponent<RectTransform>().rect.width, height);
 		this.transform.GetComponent<RectTransform>().sizeDelta = cellSize;

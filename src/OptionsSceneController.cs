@@ -141,10 +141,10 @@ public class OptionsSceneController : MonoBehaviour
         }
         StartCoroutine(ResetButtonClicked());
         SoundManager.instance.ButtonClickAudio();
-        StartCoroutine(OpenULR());
+        StartCoroutine(OpenURL());
     }
 
-    IEnumerator OpenULR()
+    IEnumerator OpenURL()
     {
         yield return new WaitForSeconds(.05f);
         PlayerPrefs.SetInt(Language.stringIsRatedApp, 1);

@@ -6,7 +6,7 @@ public static class ResourceObject {
 	public const string popUpShowHintLetterObject = "Prefabs/PopUpShowHintLetter";
 	public const string popUpPassLogoObject = "Prefabs/PopUpPassLogo";
 	public const string checkHintPopup = "Prefabs/CheckHintPopup";
-	public const string watchAdsPopop = "Prefabs/WatchAdsPopup";
+	public const string watchAdsPopup = "Prefabs/WatchAdsPopup";
 	public const string infoPopupObject = "Prefabs/InfoPopup";
 	public const string messageBoxObject = "Prefabs/MessageBox";
 	public const string wrongAnswerMessageObject = "Prefabs/WrongAnswerMessage";
