@@ -914,8 +914,7 @@ public class Logo : MonoBehaviour {
 		buttonClicked = true;
 		SoundManager.instance.ButtonClickAudio();
 
-		int logoId = LevelLoader.instance.logo - 1;
-		LevelLoader.instance.logo = logoId;
+		LevelLoader.instance.logo -= 1;
 
 		gameObject.GetComponent<SceneTransition>().PerformTransition("Logo");
 	}
@@ -927,8 +926,7 @@ public class Logo : MonoBehaviour {
 		buttonClicked = true;
 		SoundManager.instance.ButtonClickAudio();
 
-		int logoId = LevelLoader.instance.logo + 1;
-		LevelLoader.instance.logo = logoId;
+		LevelLoader.instance.logo += 1;
 
 
         if(Configure.instance.enableGoogleInterstitial) {

@@ -32,7 +32,6 @@ public class Logos : MonoBehaviour {
 		float bannerHeight = Configure.instance.enableGoogleBanner ? 120 : 0;
 		float height = (cellHeight + spacing) * row - topY + bannerHeight ;
 
-		Vector2 cellSize = new Vector2(this.transform.GetComponent<RectTransform>().rect.width, height);
-		this.transform.GetComponent<RectTransform>().sizeDelta = cellSize;
+		this.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(this.transform.GetComponent<RectTransform>().rect.width, height);
 	}
 }
