@@ -18,8 +18,8 @@ public class LevelLogo : MonoBehaviour {
 		// Load Data
 		LevelLoader.instance.LoadLogoInfo(order);
 
-		int openLevel = GameData.instance.GetLevelOpenLogo(LevelLoader.instance.quizType, LevelLoader.instance.level) + 1;
-		if (order <= openLevel) {
+		int lastUnlockedLogo = GameData.instance.GetLevelOpenLogo(LevelLoader.instance.quizType, LevelLoader.instance.level) + 1;
+		if (order <= lastUnlockedLogo) {
 			LockLogo(false);
 		} else {
 			LockLogo(true);
